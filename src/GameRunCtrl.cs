@@ -18,6 +18,8 @@ public class GameRunCtrl : MonoBehaviour {
 	
 	public InGameUI ui;
 	
+	public Loading leaveGameLoading;
+	
 	public ItemButton boostButton;
 	public ItemButton oliButton;
 	public ItemButton empButton;

@@ -14,6 +14,12 @@ public class Loading : MonoBehaviour {
 		// Spins the loader at 300 degrees per second.
 		loader.Rotate(0,0,-300*Time.deltaTime);
 	}
+	// Leaves the game through this loader: shows it, and its Start loads scene.
+	public void LeaveGame(string scene)
+	{
+		loadScene = scene;
+		gameObject.SetActive(true);
+	}
 	void Load()
 	{
 		Application.LoadLevel(loadScene);

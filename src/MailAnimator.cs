@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MailAnimator : MonoBehaviour {
+	public void Show() {
+		gameObject.SetActive(true);
+	}
+	
+	public void Hide() {
+		gameObject.SetActive(false);
+	}
+}
