@@ -64,6 +64,7 @@ public class CarSelect : ZallalinComponent
 	
 	void Update () {
 		if(Input.GetKeyUp(KeyCode.Escape)) {
+			Instantiate(Resources.Load("ExitGame"));
 		}
 		if(Main.Sington().DebugVersion){
 			if(Input.GetMouseButtonDown(0)){

@@ -57,13 +57,13 @@ public class CriminalCar : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Takes a fifth of MaxHP per hit, so a full-health car survives four EMPs and dies on the
+	/// Takes a quarter of MaxHP per hit, so a full-health car survives four EMPs and dies on the
 	/// fifth, when HP drops below zero.
 	/// </summary>
 	public void EMP() {
 		car.isUseAI = false;
 		effect.HitEffect();
-		HP -= MaxHP*0.2f;
+		HP -= MaxHP*0.25f;
 		hpbar.SetHp(HP/MaxHP);
 		effect.SetHurt(GetHurt());
 		car.inputSteer = 0;

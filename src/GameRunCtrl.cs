@@ -148,6 +148,7 @@ public class GameRunCtrl : MonoBehaviour {
 		gametime += Time.deltaTime;
 		ui.SetTime((int)gametime);
 		if(Input.GetKeyDown(KeyCode.Escape)){
+			Pause();
 		}
 		
 		

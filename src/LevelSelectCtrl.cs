@@ -100,6 +100,7 @@ public class LevelSelectCtrl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	  	if(Input.GetKeyUp(KeyCode.Escape)) {
+			OnBack();
 		}
 	}	
 		 

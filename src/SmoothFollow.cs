@@ -47,7 +47,7 @@ public class SmoothFollow : MonoBehaviour
 	
 	public void SetBlur()
 	{
-		
+		cameraBlur.enabled=true;
 	}
 	
 	public void SetNoBlur()

@@ -267,6 +267,19 @@ namespace UnityEngine
 			return go;
 		}
 
+		// As Unity's serializer leaves them: public arrays, lists and strings empty, not null.
+		internal static void Deserialize(Component c)
+		{
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.GetValue(c) == null && !f.IsNotSerialized)
+				{
+					Type t = f.FieldType;
+					if (t == typeof(string)) f.SetValue(c, "");
+					else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+					else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+				}
+		}
+
 		static object CopyValue(object value, Dictionary<Object, Object> map)
 		{
 			if (value == null || value is Delegate) return null;

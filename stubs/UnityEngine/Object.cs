@@ -2,7 +2,7 @@
 // component classes. Scenes and the frame loop live in Engine.cs; nothing is rendered.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -88,6 +88,7 @@ namespace UnityEngine
 		internal Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
+			Engine.Deserialize(c);
 			c.go = this;
 			components.Add(c);
 			if (Engine.Live(this)) Engine.Awake(c);
@@ -99,6 +100,11 @@ namespace UnityEngine
 			foreach (Component c in components)
 				if (c is T t && !c.destroyed) return t;
 			return null;
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.OfType<T>().Where(c => !c.destroyed).ToArray();
 		}
 
 		public static GameObject Find(string name)
