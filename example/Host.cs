@@ -119,8 +119,8 @@ public static class Host
 	{
 		GameObject go = Find(name);
 		if (go == null) return "no object named " + name + "\n";
-		StringBuilder s = new StringBuilder(string.Format("{0}{1} layer {2} position {3} scale {4}\n", go.name,
-			go.activeInHierarchy ? "" : " (inactive)", LayerMask.LayerToName(go.layer), go.transform.position, go.transform.localScale));
+		StringBuilder s = new StringBuilder(string.Format("{0}{1} layer {2} position {3} rotation {4} scale {5}\n", go.name,
+			go.activeInHierarchy ? "" : " (inactive)", LayerMask.LayerToName(go.layer), go.transform.position, go.transform.eulerAngles, go.transform.localScale));
 		Type[] engine = { typeof(UnityEngine.Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour) };
 		foreach (Component c in go.GetComponents<Component>())
 		{

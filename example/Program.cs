@@ -1,6 +1,7 @@
 // Starts the game as Unity would: registers the scenes, loads CarSelect and plays the input
 // commands read from standard input, one a line (see README.md).
 using System;
+using UnityEngine;
 
 public static class Program
 {
@@ -12,7 +13,9 @@ public static class Program
 		{
 			if (line.Trim() == "") continue;
 			Console.WriteLine("> " + line.Trim());
+			string scene = Application.loadedLevelName;
 			Host.Run(line);
+			if (Application.loadedLevelName != scene) Console.WriteLine("(scene " + Application.loadedLevelName + ")");
 		}
 	}
 }

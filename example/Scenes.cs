@@ -29,8 +29,8 @@ public static class Scenes
 		Engine.prefabs["Criminal1"] = () => CriminalPrefab("Criminal1");
 		Engine.prefabs["Criminal2"] = () => CriminalPrefab("Criminal2");
 		Engine.prefabs["NpcCar"] = () => Body("NpcCar", Npc).AddComponent<NpcCarAI>().gameObject;
-		Engine.prefabs["Marker"] = () => Body("Marker", 0).AddComponent<CarMakerPoint>().gameObject;
-		Engine.prefabs["Oil"] = () => Body("OilSlick", 0);
+		Engine.prefabs["Marker"] = () => Add<Collider>("Marker").gameObject.AddComponent<CarMakerPoint>().gameObject;
+		Engine.prefabs["Oil"] = () => Add<Collider>("OilSlick").gameObject;
 		Engine.prefabs["EMP"] = EmpPrefab;
 		Engine.prefabs["MapMarker"] = () => Obj("MapMarker").AddComponent<tk2dSprite>().gameObject;
 		Engine.prefabs["HitEffect"] = () => Obj("HitEffect");
@@ -181,7 +181,7 @@ public static class Scenes
 			button.noOpen = Add<MailAnimator>("MailClosed" + (i + 1), button);
 			button.open = Add<MailAnimator>("MailOpen" + (i + 1), button);
 			button.lockObj = Obj("Lock" + (i + 1), button).transform;
-			button.stars = new[] { Sprite("Star1", button), Sprite("Star2", button), Sprite("Star3", button) };
+			button.stars = new[] { Sprite("Level" + (i + 1) + "Star1", button), Sprite("Level" + (i + 1) + "Star2", button), Sprite("Level" + (i + 1) + "Star3", button) };
 			button.leveltxt = TextMesh("Number" + (i + 1), button);
 			levels.levelButtonList[i] = button;
 		}

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Main : MonoBehaviour {
 	private static Main sington;
 	
-	public int coins = 1000;
+	public int coins = 5000;
 	public string nowCar = "PoliceCar1";
 	public int nowLevel = 1;
 	public int TotalLevelCount = 1;

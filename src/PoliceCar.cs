@@ -14,8 +14,9 @@ public class PoliceCar : MonoBehaviour {
 	
 	public float HP = 100;
 	float MaxHP = 100;
-	// Hits at or below this speed cost no health.
+	// Hits at or below hurtSpeed cost no health; harder ones cost hurtRate of their speed.
 	public float hurtSpeed = 10;
+	public float hurtRate = 0.5f;
 	public bool isDamage = true;
 	public bool isdead;
 	
@@ -66,7 +67,7 @@ public class PoliceCar : MonoBehaviour {
 			GameRunCtrl.GetSingle().hircarTims++;
 		}
 		if(isDamage && !isdead && collision.relativeVelocity.magnitude > hurtSpeed) {
-			HP -= collision.relativeVelocity.magnitude;
+			HP -= collision.relativeVelocity.magnitude*hurtRate;
 			if(HP < 0) {
 				isdead = true;
 				GameRunCtrl.GetSingle().GameOver();

@@ -6,6 +6,6 @@ public class EasyFontTextMesh : MonoBehaviour
 {
 	public string Text { get; set; }
 	public float Size { get; set; }
-	public Color FontColorTop { get; set; }
-	public Color FontColorBottom { get; set; }
+	public Color FontColorTop { get; set; } = Color.white;
+	public Color FontColorBottom { get; set; } = Color.white;
 }
