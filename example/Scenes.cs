@@ -123,7 +123,7 @@ public static class Scenes
 		GameObject ui = Obj("UI");
 		UITweenCtrl tween = Add<UITweenCtrl>("UITweenCtrl");
 		GameObject lockPanel = Hidden(Obj("Lock", ui.transform));
-		GameObject both = Hidden(Obj("LockRealMoneyAndCoin", lockPanel.transform));
+		GameObject both = Obj("LockRealMoneyAndCoin", lockPanel.transform);
 		GameObject coinPanel = Obj("LockCoin", both.transform), realPanel = Obj("LockRealMoney", both.transform);
 		tween.panels = new[] { lockPanel.transform, both.transform, coinPanel.transform, realPanel.transform };
 		CarSelect select = Add<CarSelect>("CarSelect");

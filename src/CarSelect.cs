@@ -100,6 +100,8 @@ public class CarSelect : ZallalinComponent
             if (carLists[nowIndex].needMoney > -1 && carLists[nowIndex].needRealMoney > -1)
             {
                 UITweenCtrl.SingTon().Show("LockRealMoneyAndCoin");
+                UITweenCtrl.SingTon().Show("LockCoin");
+                UITweenCtrl.SingTon().Show("LockRealMoney");
             }
             else
             {
