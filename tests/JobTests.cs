@@ -135,6 +135,11 @@ public class JobTests : Game
 		Run("release SteerLeft", "key Escape", "wait 0.4", "click Ctrl1", "click Continue", "tilt 0.4");
 		Assert.False(Find("SteerLeft").activeSelf);
 		Assert.Equal(0.4f, car.targetStreet, 3);
+		Main.Sington().PcEditor = true;
+		Engine.Axis("Horizontal", -0.5f);
+		Run("wait 0.1");
+		Assert.Equal(-0.5f, car.targetStreet, 3);
+		Main.Sington().PcEditor = false;
 		Run("release Gas", "key Escape", "wait 0.4", "click Ctrl2", "click Continue");
 		Assert.Equal(0, car.motorInput);
 		Run("hold TouchPad 20 0", "wait 0.5");

@@ -56,7 +56,6 @@ namespace UnityEngine
 			log.Clear();
 			PlayerPrefs.values.Clear();
 			Input.keys.Clear();
-			Input.buttons.Clear();
 			Input.axes.Clear();
 			Input.acceleration = Vector3.zero;
 			now = 0;
@@ -69,10 +68,8 @@ namespace UnityEngine
 
 		// The host's input for the next frame.
 		public static void Key(KeyCode key) { Input.keys.Add(key); }
-		public static void Axis(string name, float value) { Input.axes[name] = value; }
 		public static void Tilt(float x) { Input.acceleration = new Vector3(x, 0, 0); }
-
-		public static int NameToLayer(string name) { return Array.IndexOf(layers, name); }
+		public static void Axis(string name, float value) { Input.axes[name] = value; }
 
 		// The template registered under that name, built once; its scripts never run.
 		public static GameObject Prefab(string name)
@@ -125,7 +122,6 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour mb in Behaviours()) Call(mb, "OnGUI", null);
 			Input.keys.Clear();
-			Input.buttons.Clear();
 			foreach (Object o in destroyQueue.ToList())
 			{
 				GameObject go = o as GameObject;

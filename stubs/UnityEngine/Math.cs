@@ -147,7 +147,6 @@ namespace UnityEngine
 			return new Quaternion((float)((f.x + r.z) / s), (float)((f.y + u.z) / s), (float)(s / 4), (float)((r.y - u.x) / s));
 		}
 
-		public override string ToString() { return eulerAngles.ToString(); }
 	}
 
 	public struct Color

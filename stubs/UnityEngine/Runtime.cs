@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Time
 	{
@@ -17,16 +17,15 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// What the host sets for the next frame; keys and buttons clear after it.
+		// What the host sets for the next frame; keys clear after it. A phone has no mouse.
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
-		internal static HashSet<int> buttons = new HashSet<int>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 acceleration { get; internal set; }
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keys.Contains(key); }
-		public static bool GetMouseButtonDown(int button) { return buttons.Contains(button); }
-		public static bool GetMouseButtonUp(int button) { return buttons.Contains(button); }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetMouseButtonUp(int button) { return false; }
 		public static float GetAxis(string axisName)
 		{
 			float v;
