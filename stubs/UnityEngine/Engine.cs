@@ -87,8 +87,9 @@ namespace UnityEngine
 
 		public static void LoadLevelNow(string name)
 		{
-			foreach (GameObject go in objects.ToList())
-				if (!Root(go).keep) { Kill(go); objects.Remove(go); }
+			foreach (GameObject go in objects)
+				if (!Root(go).keep) Kill(go);
+			objects.RemoveAll(o => o.destroyed);
 			invokes.RemoveAll(i => !i.target);
 			loading = true;
 			try { if (scenes.ContainsKey(name)) scenes[name](); else Debug.Log("Level '" + name + "' is not registered"); }
@@ -116,7 +117,6 @@ namespace UnityEngine
 				if (!Catch(job)) jobs.Remove(job);
 			foreach (Invocation i in invokes.Where(i => i.due <= now).OrderBy(i => i.due).ToList())
 			{
-				if (!i.target) { invokes.Remove(i); continue; }
 				if (!i.target.gameObject.activeInHierarchy || !invokes.Remove(i)) continue;
 				Call(i.target, i.method, null);
 			}
