@@ -104,6 +104,14 @@ public static class Scenes
 		return setting;
 	}
 
+	// A button that loads car select through a ChangeScene, as the cover's Play and the shop's Back do.
+	static void ToCarSelect(string button)
+	{
+		ChangeScene change = Add<ChangeScene>("ChangeScene");
+		change.scene = "CarSelect";
+		Button(button, change, change, "Change");
+	}
+
 	static void Cover()
 	{
 		Camera2d();
@@ -115,6 +123,7 @@ public static class Scenes
 		links.removeAdsSprite = Button("RemoveAds", links, links, "RemoveAdButton").gameObject.AddComponent<tk2dSprite>();
 		Setting setting = SettingPanel(null);
 		Button("SettingBack", setting, setting, "OnCover");
+		ToCarSelect("Play");
 	}
 
 	static void CarSelectScene()
@@ -222,6 +231,7 @@ public static class Scenes
 			Button("CoinPackBuy" + (i + 1), coins, coins, "ClickBuy");
 		}
 		CoinsPanel();
+		ToCarSelect("Back");
 	}
 
 	static Loading LoadingScreen(Component parent)

@@ -79,6 +79,11 @@ public class JobTests : Game
 		Assert.Equal("settingbg1", Get<tk2dSprite>("Ctrl3Sprite").spriteName);
 		Run("wait 2");
 		Assert.Equal("Shop", Scene);
+		Run("click Back", "wait 0.1");
+		Assert.Equal("CarSelect", Scene);
+		Load("Cover");
+		Run("click Play", "wait 0.1");
+		Assert.Equal("CarSelect", Scene);
 	}
 
 	[Fact]
