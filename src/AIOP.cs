@@ -4,7 +4,6 @@ public class AIOP : MonoBehaviour {
     public GameObject sparent;
 
 	void Awake () {
-        Destroy(gameObject);
         sparent = transform.parent.gameObject;
         Invoke("Init", 0.1f);
     }       

@@ -21,7 +21,10 @@ public class CarMakerPoint : MonoBehaviour {
         // bodys counts colliders currently inside. Cars spawn only when the camera enters an empty
         // trigger.
         if (bodys != 0)
+        {
+            bodys++;
             return;
+        }
 
         if (other.gameObject.name == "CameraCtrl")
         {

@@ -27,14 +27,14 @@ public class Coins : MonoBehaviour {
 		addtext.transform.localPosition = new Vector3(-0.253f,
 													0,
 													-0.16f);
-		addtext.FontColorBottom = new Color(255,255,0,255);
-		addtext.FontColorTop = new Color(255,255,0,255);
+		addtext.FontColorBottom = new Color(1,1,0,1);
+		addtext.FontColorTop = new Color(1,1,0,1);
 		
 		// Over 0.5 s the "+N" rises 0.16 and its alpha fades to 0.
 		HOTween.To(addtext.transform,0.5f,new TweenParms().Prop("localPosition",new Vector3(-0.253f,
 																							0.16f,
 																							-0.16f	)));
-		HOTween.To(addtext,0.5f,new TweenParms().Prop("FontColorTop",new Color(255,255,0,0)));
-		HOTween.To(addtext,0.5f,new TweenParms().Prop("FontColorBottom",new Color(255,255,0,0)));
+		HOTween.To(addtext,0.5f,new TweenParms().Prop("FontColorTop",new Color(1,1,0,0)));
+		HOTween.To(addtext,0.5f,new TweenParms().Prop("FontColorBottom",new Color(1,1,0,0)));
 	}
 }

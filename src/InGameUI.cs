@@ -85,7 +85,7 @@ public class InGameUI : MonoBehaviour {
 
 	void UpGas()
 	{
-		motodir = 0;
+		motodir = breakButton.IsPressed ? -1 : 0;
 	}
 
 	void DownBreak()
@@ -95,6 +95,6 @@ public class InGameUI : MonoBehaviour {
 
 	void UpBreak()
 	{
-		motodir = 0;
+		motodir = gasButton.IsPressed ? 1 : 0;
 	}
 }

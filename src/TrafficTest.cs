@@ -94,7 +94,10 @@ public class TrafficTest : MonoBehaviour {
 			caruse.GetComponent<NpcCarAI>().ResetCar();
 			return;
 		}
-		// Below the limit, a null sstarget would throw here because only the reuse path checks it.
+		if(!sstarget)
+		{
+			return;	
+		}
 		GameObject carai=(GameObject)Instantiate(car[Random.Range(0,car.Length)],sstarget.transform.position,Quaternion.Euler(0,0,0));
 		carai.GetComponent<NpcCarAI>().trafficWay=sstarget.Spline;
 		carai.GetComponent<NpcCarAI>().nowTarget=sstarget.transform;

@@ -20,7 +20,7 @@ public class TweenScale2 : MonoBehaviour
             // With isRelactive, targetScale is added to the current scale: 1 plus 0.2 gives 1.2. A
             // loop count of -1 repeats forever.
             HOTween.To(transform, duration,
-                new TweenParms().Prop("localScale", targetScale, isRelactive).Loops(isLoop ? -1 : 1, loopType).Ease(EaseType.Linear));
+                new TweenParms().Prop("localScale", targetScale, isRelactive).Loops(isLoop ? -1 : 1, loopType).Ease(type));
         }
     }
 

@@ -15,8 +15,7 @@ public class WheelRotationControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Turns the mesh by rpm times speedScale every frame, so the visual spin depends on the
-		// frame rate.
-		wheelTransform.Rotate(rotationDirection * wheelCollider.rpm*speedScale, Space.Self); 
+		// rpm times 6 is degrees a second; speedScale scales the visual spin.
+		wheelTransform.Rotate(rotationDirection * wheelCollider.rpm*6*speedScale*Time.deltaTime, Space.Self); 
 	}
 }

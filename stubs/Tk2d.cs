@@ -38,12 +38,14 @@ public class tk2dUIItem : MonoBehaviour
 	public event Action<tk2dUIItem> OnClickUIItem;
 	public tk2dUITouch Touch = new tk2dUITouch();
 	public GameObject sendMessageTarget;
+	public bool IsPressed { get; private set; }
 	public string SendMessageOnDownMethodName = "", SendMessageOnUpMethodName = "", SendMessageOnClickMethodName = "";
 
 	public void Down(Vector2 position)
 	{
 		if (!enabled) return;
 		Touch.position = position;
+		IsPressed = true;
 		if (OnDown != null) OnDown();
 		Send(SendMessageOnDownMethodName);
 	}
@@ -51,6 +53,7 @@ public class tk2dUIItem : MonoBehaviour
 	public void Up()
 	{
 		if (!enabled) return;
+		IsPressed = false;
 		if (OnUp != null) OnUp();
 		Send(SendMessageOnUpMethodName);
 	}

@@ -295,16 +295,21 @@ public class JobTests : Game
 		TrafficTest traffic = Get<TrafficTest>("TrafficTest");
 		traffic.chance = 1;
 		Run("enter 1 CameraCtrl", "enter 1 CameraCtrl", "wait 1");
-		Assert.Equal(1, Live("NpcCar(Clone)"));
 		NpcCarAI car = Get<NpcCarAI>("NpcCar(Clone)");
 		Assert.Equal(traffic.roads[0], car.trafficWay);
 		Assert.InRange(car.transform.position.z, 40, 41);
+		Run("enter 5 Tank", "enter 5 Crate", "leave 5 Tank", "enter 5 CameraCtrl");
+		traffic.CreatCars(Vector3.forward, Vector3.zero, null);
+		Assert.Equal(1, Live("NpcCar(Clone)"));
 		Run("enter Junction1 NpcCar(Clone)");
 		Assert.Contains(car.trafficWay, new[] { traffic.roads[1], traffic.roads[2] });
 		Assert.Equal(car.trafficWay.ControlPoints[0].transform, car.nowTarget);
 		Run("enter Junction2 NpcCar(Clone)");
 		Assert.False(car.gameObject.activeSelf);
 		Assert.Equal(car.gameObject, traffic.nousecar.Single());
+		Assert.False(Find("Block").activeSelf);
+		Run("enter StreetLight CameraCtrl");
+		Assert.True(Find("Block").activeSelf);
 	}
 
 	[Fact]

@@ -189,7 +189,9 @@ public class RuleTests : Game
 		Assert.Equal(0, Pref("Boost"));
 		Assert.Equal(1000, Pref("Coins"));
 		ZallalinSDK.Instance().PayInTest();
-		Run("click BoostReal", "click CoinPackBuy1", "wait 0.5");
+		Run("click BoostReal", "click CoinPackBuy1", "wait 0.25");
+		Assert.InRange(Get<EasyFontTextMesh>("CoinsAdd").FontColorTop.a, 0.3f, 0.7f);
+		Run("wait 0.25");
 		Assert.Equal(1, Pref("Boost"));
 		Assert.True(Logged("Ads: interstitials closed"));
 		Assert.Equal(6000, Pref("Coins"));
