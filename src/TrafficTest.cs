@@ -72,14 +72,14 @@ public class TrafficTest : MonoBehaviour {
 		{
 			return;	
 		}
+		if(!sstarget)
+		{
+			return;	
+		}
 		// Once maxCars cars exist, nothing new is created; a parked car is reused or the spawn is
 		// skipped.
 		if(carList.Count==maxCars){
 			if(nousecar.Count==0)
-			{
-				return;	
-			}
-			if(!sstarget)
 			{
 				return;	
 			}
@@ -93,10 +93,6 @@ public class TrafficTest : MonoBehaviour {
 			caruse.GetComponent<NpcCarAI>().Init();
 			caruse.GetComponent<NpcCarAI>().ResetCar();
 			return;
-		}
-		if(!sstarget)
-		{
-			return;	
 		}
 		GameObject carai=(GameObject)Instantiate(car[Random.Range(0,car.Length)],sstarget.transform.position,Quaternion.Euler(0,0,0));
 		carai.GetComponent<NpcCarAI>().trafficWay=sstarget.Spline;
