@@ -108,7 +108,7 @@ public class CriminalCar : MonoBehaviour {
 	}
 	
 	void GameOver() {
-		(GameRunCtrl.GetSingle().mainCamera as SmoothFollow).GameOverFollow(this.transform);
+		GameRunCtrl.GetSingle().mainCamera.GameOverFollow(this.transform);
 		GameRunCtrl.GetSingle().GameWin();
 	}
 	

@@ -227,7 +227,7 @@ public class GameRunCtrl : MonoBehaviour {
 	}
 	
 	void Pause() {
-		(mainCamera as SmoothFollow).SetBlur();
+		mainCamera.SetBlur();
 		UITweenCtrl.SingTon().Show("Pause");
 		ui.inUI.transform.localScale = Vector3.zero;
 		// TimeManager.scale is zero while paused, so every exit path resets it to 1.
@@ -235,7 +235,7 @@ public class GameRunCtrl : MonoBehaviour {
 	}
 	
 	void Continue() {
-		(mainCamera as SmoothFollow).SetNoBlur();
+		mainCamera.SetNoBlur();
 		UITweenCtrl.SingTon().Hide("Pause");
 		ui.inUI.transform.localScale = Vector3.one;
 		TimeManager.scale = 1;
@@ -288,7 +288,7 @@ public class GameRunCtrl : MonoBehaviour {
 		{
 			Debug.Log("开启广告 Error");
 		}
-		(mainCamera as SmoothFollow).SetBlur();
+		mainCamera.SetBlur();
 		ui.loseinfo.transform.localScale = new Vector3(1,0,1);
 		UITweenCtrl.SingTon().Show("GameOver");
 	}
@@ -318,7 +318,7 @@ public class GameRunCtrl : MonoBehaviour {
 		{
 			Debug.Log("开启广告 Error");
 		}
-		(mainCamera as SmoothFollow).SetBlur();
+		mainCamera.SetBlur();
 		UITweenCtrl.SingTon().Show("GameWin");
 		ui.winmenu.ShowInfo();
 	}

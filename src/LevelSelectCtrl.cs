@@ -31,7 +31,7 @@ public class LevelSelectCtrl : MonoBehaviour {
 		nowLevel = Main.Sington().nowLevel;
 		// Uses TotalLevelCount before the line below sets it, so the value held before this Start
 		// applies.
-		bar.SetScrollPercentWithoutEvent((float)Main.Sington().nowLevel/(float)Main.Sington().TotalLevelCount);
+		bar.SetScrollPercentWithoutEvent((float)Main.Sington().nowLevel/Main.Sington().TotalLevelCount);
 		// Deferred so every LevelButton.Start has set its lock state and target first.
 		Invoke("Init",0.01f);
 		// Playable count is buttons minus lockLevelCount, clamped to 0..Length, e.g. 50 buttons
