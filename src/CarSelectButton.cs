@@ -25,7 +25,6 @@ public class CarSelectButton : MonoBehaviour {
 			if(islock == false)
 			{
 				PlayerPrefs.SetInt(carName,1);
-				islock = false;
 			}	
 			else
 			{

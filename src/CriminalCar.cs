@@ -223,8 +223,7 @@ public class CriminalCar : MonoBehaviour {
 		
 		// NPC collisions only hurt when ishitbynpc is set.
 		if(LayerMask.LayerToName(collision.gameObject.layer) == "NPC" && ishitbynpc){
-			float wDistanse = transform.InverseTransformPoint(collision.contacts[0].point).z;
-				HP -= 0.2f*collision.relativeVelocity.magnitude;
+			HP -= 0.2f*collision.relativeVelocity.magnitude;
 			effect.HitEffect();
 			hpbar.SetHp(HP/MaxHP);
 			effect.SetHurt(GetHurt());

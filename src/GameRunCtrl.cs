@@ -171,7 +171,7 @@ public class GameRunCtrl : MonoBehaviour {
 		if(contrlType == 2) {
 			policeCar.car.motorInput = ui.motodir;
 	
-			policeCar.car.targetStreet = Mathf.MoveTowards(policeCar.car.targetStreet,ui.steerdir*1,5.0f*Time.deltaTime);
+			policeCar.car.targetStreet = Mathf.MoveTowards(policeCar.car.targetStreet,ui.steerdir,5.0f*Time.deltaTime);
 		}
 		
 		if(contrlType == 1) {

@@ -15,7 +15,7 @@ public class IsInCamera : MonoBehaviour {
 	void Update () {
 		// True only when a camera rendered the object since the last Update, because
 		// OnWillRenderObject refreshes curtTime.
-		isRendering = curtTime != lastTime?true:false;
+		isRendering = curtTime != lastTime;
 		lastTime = curtTime;
 	}
 	

@@ -68,6 +68,5 @@ public class ShopItemButton : ZallalinComponent
         {
             Dialog.AddInfo(gameObject, "Not enough coins.", "OnShop", 0.3f, true, string.Empty);
         }
-        return;
     }
 }

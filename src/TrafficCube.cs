@@ -39,14 +39,12 @@ public class TrafficCube : MonoBehaviour {
 				list.Add(rd);
 		}
 		left=list;
-		list=new List<RoadData>();	
 	}
 	
 	//返回能用的能向外的路
 	public List<CurvySpline> ReturnCanUseRoad(CurvySpline selfRoad)
 	{
 		List<CurvySpline> canUseRoad=new List<CurvySpline>();
-		string errorString=string.Empty;
 		for(int i=0;i<up.Count;i++)
 		{
 			// On reaching the car's own road, removes every road from this side and stops scanning

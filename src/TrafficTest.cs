@@ -61,7 +61,7 @@ public class TrafficTest : MonoBehaviour {
 	public void CreatPoliceCar(int id)
 	{
 		makeList[id].iscanmake=false;
-		GameRunCtrl.GetSingle().policeCar.transform.position=makeList[id].transform.position+Vector3.up*1;
+		GameRunCtrl.GetSingle().policeCar.transform.position=makeList[id].transform.position+Vector3.up;
 		GameRunCtrl.GetSingle().policeCar.transform.forward=makeList[id].forwd;
 	}
 	
