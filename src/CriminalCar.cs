@@ -152,11 +152,11 @@ public class CriminalCar : MonoBehaviour {
 		
 		// Positive local z means the contact is ahead of the car's center, so a front hit costs
 		// 0.3 of the impact speed and a side or rear hit costs 0.7.
-		float wDistanse = transform.InverseTransformPoint(collision.contacts[0].point).z;
-		if(wDistanse>0){
+		float contactZ = transform.InverseTransformPoint(collision.contacts[0].point).z;
+		if(contactZ>0){
 			HP -= 0.3f*collision.relativeVelocity.magnitude;
 		} 
-		if(wDistanse<=0) {
+		if(contactZ<=0) {
 			HP -= 0.7f*collision.relativeVelocity.magnitude;
 		}
 		

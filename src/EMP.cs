@@ -44,10 +44,10 @@ public class EMP : MonoBehaviour {
 	
 	void Update(){
 		// Keeps the device upright and at height 1 whatever physics does to it.
-		Vector3 eulera = transform.eulerAngles;
-		eulera.x = 0;
-		eulera.z = 0;
-		transform.eulerAngles = eulera;
+		Vector3 euler = transform.eulerAngles;
+		euler.x = 0;
+		euler.z = 0;
+		transform.eulerAngles = euler;
 		Vector3 position = transform.position;
 		position.y = 1;
 		transform.position = position;

@@ -66,13 +66,13 @@ public class TrafficTest : MonoBehaviour {
 	}
 	
 	//生成车辆触发点
-	public void CreatCars(Vector3 f,Vector3 point,CurvySplineSegment sstarget)
+	public void CreatCars(Vector3 forward,Vector3 point,CurvySplineSegment target)
 	{
 		if(Random.Range(0,1f)>chance)
 		{
 			return;	
 		}
-		if(!sstarget)
+		if(!target)
 		{
 			return;	
 		}
@@ -86,19 +86,19 @@ public class TrafficTest : MonoBehaviour {
 			GameObject caruse=nousecar[0];
 			nousecar.RemoveAt(0);
 			caruse.SetActive(true);
-			caruse.GetComponent<NpcCarAI>().trafficWay=sstarget.Spline;
-			caruse.GetComponent<NpcCarAI>().nowTarget=sstarget.transform;
-			caruse.transform.forward=f;
+			caruse.GetComponent<NpcCarAI>().trafficWay=target.Spline;
+			caruse.GetComponent<NpcCarAI>().nowTarget=target.transform;
+			caruse.transform.forward=forward;
 			caruse.transform.position=point;
 			caruse.GetComponent<NpcCarAI>().Init();
 			caruse.GetComponent<NpcCarAI>().ResetCar();
 			return;
 		}
-		GameObject carai=(GameObject)Instantiate(car[Random.Range(0,car.Length)],sstarget.transform.position,Quaternion.Euler(0,0,0));
-		carai.GetComponent<NpcCarAI>().trafficWay=sstarget.Spline;
-		carai.GetComponent<NpcCarAI>().nowTarget=sstarget.transform;
+		GameObject carai=(GameObject)Instantiate(car[Random.Range(0,car.Length)],target.transform.position,Quaternion.Euler(0,0,0));
+		carai.GetComponent<NpcCarAI>().trafficWay=target.Spline;
+		carai.GetComponent<NpcCarAI>().nowTarget=target.transform;
 		carList.Add(carai.GetComponent<NpcCarAI>());
-		carai.transform.forward=f;
+		carai.transform.forward=forward;
 		carai.transform.position=point;
 	}
 
@@ -116,23 +116,23 @@ public class TrafficTest : MonoBehaviour {
 				{
 					Vector3 startpoint=roads[n].ControlPoints[i].transform.position;
 					Vector3 endpoint=roads[n].ControlPoints[i+1].transform.position;
-					float point=0;
+					float distance=0;
 					Vector3 forward=(endpoint-startpoint).normalized;
-					Vector3 dis=startpoint;
+					Vector3 position=startpoint;
 					// Places a marker every 30 units from the start up to the end point; for
 					// example, a 70-unit segment gets markers at 0, 30 and 60.
-					while(Vector3.Distance(startpoint,dis)<Vector3.Distance(startpoint,endpoint))
+					while(Vector3.Distance(startpoint,position)<Vector3.Distance(startpoint,endpoint))
 					{
-						GameObject pont=(GameObject)Instantiate(makeCarPoint,dis,Quaternion.Euler(0,0,0));
-						point+=30;
-						dis=startpoint+forward*point;
-						pont.GetComponent<CarMakerPoint>().forwd=forward;
-						pont.GetComponent<CarMakerPoint>().target=roads[n].ControlPoints[i+1];
-						pont.transform.parent=transform;
-						makeList.Add(pont.GetComponent<CarMakerPoint>());
+						GameObject makerPoint=(GameObject)Instantiate(makeCarPoint,position,Quaternion.Euler(0,0,0));
+						distance+=30;
+						position=startpoint+forward*distance;
+						makerPoint.GetComponent<CarMakerPoint>().forwd=forward;
+						makerPoint.GetComponent<CarMakerPoint>().target=roads[n].ControlPoints[i+1];
+						makerPoint.transform.parent=transform;
+						makeList.Add(makerPoint.GetComponent<CarMakerPoint>());
 						// Each marker is named after its index in makeList, which is the id used
 						// by CreatCriminal and CreatPoliceCar.
-						pont.name=string.Empty+(makeList.Count-1);
+						makerPoint.name=string.Empty+(makeList.Count-1);
 					}
 				}
 			}

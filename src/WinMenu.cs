@@ -11,7 +11,7 @@ public class WinMenu : MonoBehaviour
     public tk2dSprite[] stars;
     public int[] iss;
     public string info = "T";
-    int stati = 1;
+    int starSound = 1;
     public Transform hit;
 
     public Transform starBonusParent;
@@ -166,9 +166,9 @@ public class WinMenu : MonoBehaviour
         HOTween.To(levelinfotxt[1], 0.5f, new TweenParms().Prop("Text", info).Ease(EaseType.Linear));
         if (iss[0] == 1)
         {
-            Main.Sington().Play2DSound("start" + stati, 1, 1, 0, 0);
-            // stati picks the sound "start1", "start2" and so on, in the order the stars light up.
-            stati++;
+            Main.Sington().Play2DSound("start" + starSound, 1, 1, 0, 0);
+            // starSound picks the sound "start1", "start2" and so on, in the order the stars light up.
+            starSound++;
             stars[0].color = Color.white;
             // YoyoInverse with two loops scales the star up and then back again.
             HOTween.To(stars[0], 0.1f, new TweenParms().Prop("scale", new Vector3(1f, 1f, 1f)).Loops(2, LoopType.YoyoInverse));
@@ -183,8 +183,8 @@ public class WinMenu : MonoBehaviour
         HOTween.To(levelinfotxt[2], 0.5f, new TweenParms().Prop("Text", info).Ease(EaseType.Linear));
         if (iss[1] == 1)
         {
-            Main.Sington().Play2DSound("start" + stati, 1, 1, 0, 0);
-            stati++;
+            Main.Sington().Play2DSound("start" + starSound, 1, 1, 0, 0);
+            starSound++;
             stars[1].color = Color.white;
             HOTween.To(stars[1], 0.1f, new TweenParms().Prop("scale", new Vector3(1f, 1f, 1f)).Loops(2, LoopType.YoyoInverse));
         }
@@ -196,7 +196,7 @@ public class WinMenu : MonoBehaviour
 
         if (iss[2] == 1)
         {
-            Main.Sington().Play2DSound("start" + stati, 1, 1, 0, 0);
+            Main.Sington().Play2DSound("start" + starSound, 1, 1, 0, 0);
             HOTween.To(stars[2], 0.1f, new TweenParms().Prop("scale", new Vector3(1f, 1f, 1f)).Loops(2, LoopType.YoyoInverse));
             stars[2].color = Color.white;
         }
