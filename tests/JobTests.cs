@@ -1,4 +1,4 @@
-// One test a job of shared/jobs.md, each driven through the example's scenes and commands.
+// One test a job, each driven through the example's scenes and commands.
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -7,7 +7,7 @@ using Xunit;
 public class JobTests : Game
 {
 	[Fact]
-	public void J1_CarSelectBuysTheNextCarWithCoinsAndGoesOn()
+	public void CarSelectBuysTheNextCarWithCoinsAndGoesOn()
 	{
 		PlayerPrefs.SetInt("Coins", 1500);
 		Load("CarSelect");
@@ -27,7 +27,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J2_LevelSelectShowsSavedLevelsAndPlaysTheChosenOne()
+	public void LevelSelectShowsSavedLevelsAndPlaysTheChosenOne()
 	{
 		PlayerPrefs.SetInt("Level2", 1);
 		PlayerPrefs.SetInt("Level1Star1", 1);
@@ -53,7 +53,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J3_ShopSellsAnItemForCoins()
+	public void ShopSellsAnItemForCoins()
 	{
 		PlayerPrefs.SetInt("Coins", 5000);
 		Load("Shop");
@@ -65,7 +65,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J4_CoverLinksAndSettings()
+	public void CoverLinksAndSettings()
 	{
 		Load("Cover");
 		Assert.Equal("settingbg2", Get<tk2dSprite>("Ctrl3Sprite").spriteName);
@@ -87,7 +87,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J5_LoadingSpinsThenLoadsTheGame()
+	public void LoadingSpinsThenLoadsTheGame()
 	{
 		Load("Loading");
 		Run("wait 1");
@@ -98,7 +98,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J6_LevelStartBuildsTheChase()
+	public void LevelStartBuildsTheChase()
 	{
 		PlayerPrefs.SetInt("Boost", 2);
 		PlayerPrefs.SetString("NowCar", "PoliceCar3");
@@ -128,7 +128,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J7_DrivingInputFromButtonsTiltAndTouchPad()
+	public void DrivingInputFromButtonsTiltAndTouchPad()
 	{
 		PlayerPrefs.SetInt("Ctrl", 2);
 		Chase("wait 2");
@@ -155,7 +155,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J8_ItemsSpendOneAndBoostOilOrEmp()
+	public void ItemsSpendOneAndBoostOilOrEmp()
 	{
 		PlayerPrefs.SetInt("Boost", 1);
 		PlayerPrefs.SetInt("Oil", 2);
@@ -180,7 +180,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J9_EmpLocksOnTheFirstCriminalAndStrikesIt()
+	public void EmpLocksOnTheFirstCriminalAndStrikesIt()
 	{
 		PlayerPrefs.SetInt("Emp", 1);
 		PlayerPrefs.SetInt("NowLevel", 2);
@@ -196,7 +196,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J10_CriminalTakesHitsDiesAndTheLastDeathWins()
+	public void CriminalTakesHitsDiesAndTheLastDeathWins()
 	{
 		Chase("wait 2", "crash Criminal1(Clone) Tank 700");
 		CriminalCar criminal = Get<CriminalCar>("Criminal1(Clone)");
@@ -216,7 +216,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J11_PoliceCarCountsAccidentsAndWrecksOnce()
+	public void PoliceCarCountsAccidentsAndWrecksOnce()
 	{
 		Chase();
 		Get<TrafficTest>("TrafficTest").chance = 1;
@@ -236,7 +236,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J12_WinScreenPaysAndRevealsTheStars()
+	public void WinScreenPaysAndRevealsTheStars()
 	{
 		PlayerPrefs.SetInt("Coins", 1000);
 		Win();
@@ -266,7 +266,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J13_PauseContinueSirenAndLeaveThroughTheLoader()
+	public void PauseContinueSirenAndLeaveThroughTheLoader()
 	{
 		Chase("key Escape", "wait 0.4");
 		BlurEffect blur = Get<BlurEffect>("MainCamera");
@@ -289,7 +289,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J14_TrafficSpawnsDrivesTurnsAndParks()
+	public void TrafficSpawnsDrivesTurnsAndParks()
 	{
 		Chase();
 		TrafficTest traffic = Get<TrafficTest>("TrafficTest");
@@ -313,7 +313,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J15_CameraFollowsBehindAndTurnsToAStruckCar()
+	public void CameraFollowsBehindAndTurnsToAStruckCar()
 	{
 		PlayerPrefs.SetInt("Emp", 1);
 		Chase("wait 1");
@@ -332,7 +332,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J16_OneDialogAtATimeAndTheExitPrompt()
+	public void OneDialogAtATimeAndTheExitPrompt()
 	{
 		Load("CarSelect");
 		Run("click Right", "click UnlockCoin", "click UnlockCoin");
@@ -352,7 +352,7 @@ public class JobTests : Game
 	}
 
 	[Fact]
-	public void J17_SmallPartsOfTheGameScene()
+	public void SmallPartsOfTheGameScene()
 	{
 		Chase("wait 2", "crash Hydrant Crate 5", "crash Criminal1(Clone) Tank 100");
 		Rigidbody hydrant = Find("Hydrant").rigidbody;
